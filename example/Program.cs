@@ -172,6 +172,10 @@ public static class Program
             lines.AddLine(edge.Node1.WorldPoint, edge.Node2.WorldPoint);
         }
         Console.WriteLine("line graph: " + navigationMesh.NavigationGraph.GraphNodes.Count + " nodes, " + navigationMesh.NavigationGraph.GraphEdges.Count + " edges");
+        foreach (EdgeGraphNode node in navigationMesh.NavigationGraph.GraphNodeList)
+        {
+            Console.WriteLine("  node " + node.Id + " at " + Show(node.WorldPoint));
+        }
         lines.CreateLineGeometry();
         Console.WriteLine("debug lines: " + lines.NumberOfLines + " in " + lines.LineMeshes.Count + " line mesh(es)");
         Console.WriteLine("rasterization took " + (SystemInfo.Time_Rasterization * 1000).ToString("0.000") + " ms");

@@ -93,7 +93,7 @@ namespace RAIN.Core
         private readonly Vector3[] _points;
         public readonly float totalDistance;
 
-        public TargetPath(Vector3[] points)
+        internal TargetPath(Vector3[] points)
         {
             _points = points;
             for (int i = 1; i < points.Length; i++)

@@ -1,6 +1,7 @@
 // Stand-in for the game engine (UnityEngine): axis-aligned sphere and box colliders, ray and
 // sphere casts, and the contact messages of each frame. Not the engine's physics: no bodies move,
-// rotation and scale are not applied to colliders, and casts pass through triggers.
+// rotation and scale are not applied to colliders, casts pass through triggers, and colliders of
+// one object tree do not touch each other.
 using System;
 using System.Collections.Generic;
 
