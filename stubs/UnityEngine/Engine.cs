@@ -171,11 +171,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(script, args);
-                if (result is IEnumerator routine && script is MonoBehaviour owner)
-                {
-                    Resume(owner, routine);
-                }
+                method.Invoke(script, args);
             }
             catch (TargetInvocationException e)
             {

@@ -182,9 +182,10 @@ namespace UnityEngine
             return a + (b - a) * Math.Clamp(t, 0f, 1f);
         }
 
+        // Equal but for float rounding.
         public static bool Approximately(float a, float b)
         {
-            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1e-45f * 8f);
+            return Math.Abs(a - b) <= 1e-6f * Math.Max(1f, Math.Max(Math.Abs(a), Math.Abs(b)));
         }
     }
 
