@@ -62,13 +62,9 @@ namespace UnityEngine
                     Resume(routine.owner, routine.body);
                 }
             }
-            foreach (GameObject go in objects.ToArray())
+            foreach (NavMeshAgent agent in Active<NavMeshAgent>())
             {
-                NavMeshAgent agent = go.GetComponent<NavMeshAgent>();
-                if (go.activeInHierarchy && !(agent is null))
-                {
-                    agent.Move(deltaTime);
-                }
+                agent.Move(deltaTime);
             }
             Labels.Clear();
             Textures.Clear();
@@ -108,21 +104,27 @@ namespace UnityEngine
 
         private static List<MonoBehaviour> Scripts()
         {
-            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+            return Active<MonoBehaviour>().FindAll(script => script.enabled);
+        }
+
+        // The components of this kind on the live, active objects, in the objects' order.
+        internal static List<T> Active<T>()
+        {
+            List<T> found = new List<T>();
             foreach (GameObject go in objects.ToArray())
             {
                 if (go.Alive && go.activeInHierarchy)
                 {
                     foreach (Component c in go.components)
                     {
-                        if (c is MonoBehaviour script && script.enabled)
+                        if (c is T t)
                         {
-                            scripts.Add(script);
+                            found.Add(t);
                         }
                     }
                 }
             }
-            return scripts;
+            return found;
         }
 
         internal static void Awake(Component c)

@@ -143,7 +143,7 @@ namespace UnityEngine
             hitInfo = default(RaycastHit);
             bool found = false;
             Vector3 dir = direction.normalized;
-            foreach (Collider c in Colliders())
+            foreach (Collider c in Engine.Active<Collider>())
             {
                 float distance;
                 Vector3 normal;
@@ -156,30 +156,11 @@ namespace UnityEngine
             return found;
         }
 
-        private static List<Collider> Colliders()
-        {
-            List<Collider> colliders = new List<Collider>();
-            foreach (GameObject go in Engine.objects)
-            {
-                if (go.Alive && go.activeInHierarchy)
-                {
-                    foreach (Component c in go.components)
-                    {
-                        if (c is Collider collider)
-                        {
-                            colliders.Add(collider);
-                        }
-                    }
-                }
-            }
-            return colliders;
-        }
-
         // Colliders of different objects that start, keep or stop overlapping send Enter, Stay or
         // Exit to both objects: OnTrigger when either is a trigger, else OnCollision.
         internal static void Contacts()
         {
-            List<Collider> all = Colliders();
+            List<Collider> all = Engine.Active<Collider>();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
             {
