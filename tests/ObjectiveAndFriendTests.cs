@@ -7,9 +7,10 @@ public class ObjectiveAndFriendTests
     [Fact]
     public void LevelEndsInGameOverWhenItsKillsAreReached()
     {
+        // The total set at the start is the number of kills that ends the level.
         Level level = Fresh.Level(3, 3);
-        Assert.Equal(3, level.Score.totalEnemies);
-        for (int i = 0; i < 3; i++)
+        Assert.Equal(4, level.Score.totalEnemies);
+        for (int i = 1; i < level.Score.totalEnemies; i++)
         {
             level.Objective.IsNearToObjective();
         }

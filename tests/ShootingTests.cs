@@ -23,6 +23,27 @@ public class ShootingTests
     }
 
     [Fact]
+    public void EveryRabbitShotDiesAndCounts()
+    {
+        Fresh.Reset();
+        Level level = Level.Load(3, 1);
+        foreach (DeerMovement rabbit in level.Deer)
+        {
+            rabbit.tag = "Rabbit";
+            rabbit.isRabbit = true;
+            rabbit.deathVoicePig = Level.Clip("RabbitDeath", 1f);
+        }
+        Fresh.Frames(1);
+        for (int i = 0; i < 2; i++)
+        {
+            Fresh.Aim(level, level.Deer[i]);
+            level.Bullet.Fire();
+            Fresh.Frames(1);
+            Assert.Equal(i + 1, level.Killed.kills);
+        }
+    }
+
+    [Fact]
     public void ReloadWorksOnlyWhenEmpty()
     {
         Level level = Fresh.Level(1, 3);

@@ -12,9 +12,9 @@ private static int animalNum;			// Animal number selected.
 private string selectedAnimal = "";
 
 /// <summary>
-/// objective is indexed by level with offsets: CheckObjective uses levelNum directly for levels
-/// below 16, while Start uses levelNum - 1, so the same level reads two neighbouring entries, e.g.
-/// level 3 sets total enemies from 3 but completes at 4.
+/// objective is indexed by level: for levels below 16, Start and CheckObjective both read
+/// objective[levelNum], so the total set at the start is the count that ends the level, e.g.
+/// level 3 sets total enemies to 4 and completes at 4.
 /// </summary>
 [System.NonSerialized]
 private static int[] objective = new int[] {
@@ -100,9 +100,9 @@ public GUIStyle style;
 					goal[2].gameObject.SetActive (true);
 				break;
 		}
-		// Level 0 would index -1 and throw; levels 16 and above map back to the start of the
+		// Levels below 16 read their own entry; levels 16 and above map back to the start of the
 		// table, e.g. level 20 reads index 4.
-		scoreManager.setTotalEnemies(objective[levelNum >= 16 ? (levelNum >= 15 && levelNum <= 30 ? levelNum - 16 : 0) : levelNum - 1]);
+		scoreManager.setTotalEnemies(objective[levelNum >= 16 ? (levelNum >= 15 && levelNum <= 30 ? levelNum - 16 : 0) : levelNum]);
 	}
 
 	public void OnGUI()

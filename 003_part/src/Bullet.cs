@@ -56,6 +56,7 @@ public class Bullet : MonoBehaviour {
 			if(cocounts >0 && isFire) {
 				
 				isFire = false;
+				isDeath = false;
 			
 			    // Aims from the screen centre, where OnGUI draws the crosshair.
 			    Ray ray = camera.ScreenPointToRay(new Vector3(Screen.width/2, Screen.height/2));
@@ -86,8 +87,6 @@ public class Bullet : MonoBehaviour {
 					}
 					else if(hit.collider.tag =="Rabbit"){
 						Instantiate(bulletTex2, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));
-						// isDeath is never cleared here, so only the first rabbit hit calls
-						// DeerDeath.
 						if(!isDeath){ 
 								isDeath = true;
 								hit.transform.root.gameObject.GetComponent<DeerMovement>().DeerDeath();
