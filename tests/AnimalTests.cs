@@ -82,6 +82,37 @@ public class AnimalTests
     }
 
     [Fact]
+    public void WolfInsideAWallAreaChasesWhilePreyIsActiveThenWalksItsPath()
+    {
+        // The level's animals are the wolf's only prey, as pigs, and it has one waypoint: the
+        // path calls at its start leave its path counter at 1.
+        Level level = Fresh.Level(1, 3);
+        WolfMovement wolf = level.Wolves[0];
+        wolf.DeerArray = wolf.RabbitArray = wolf.BeerArray = wolf.BoarArray = wolf.StagArray = new Transform[1];
+        wolf.target = new[] { wolf.target[0] };
+        wolf.gameObject.SetActive(true);
+        Fresh.Frames(1);
+        GameObject area = new GameObject("HunterArea");
+        area.transform.position = wolf.transform.position;
+        SphereCollider range = area.AddComponent<SphereCollider>();
+        range.radius = 10;
+        range.isTrigger = true;
+        TriggerDetect wall = area.AddComponent<TriggerDetect>();
+        wall.isWall = wall.isDeer = true;
+        Fresh.Frames(1);
+        level.Camera.transform.position = new Vector3(0, 1.5f, 5);
+        Fresh.Frames(1);
+        NavMeshAgent agent = wolf.GetComponent<NavMeshAgent>();
+        Assert.Equal(level.Camera.transform.position, agent.destination);
+
+        level.Deer[0].gameObject.SetActive(false);
+        level.Deer[1].gameObject.SetActive(false);
+        Fresh.Frames(1);
+        Assert.Equal(wolf.target[0].position, agent.destination);
+        Assert.Equal(1.2f, agent.speed);
+    }
+
+    [Fact]
     public void DeerInsideAWallAreaFleesAndCalmsWhenItLeaves()
     {
         Level level = Fresh.Level(1, 3);

@@ -145,10 +145,11 @@ public class Bullet : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Works only when empty. For example, 0 loaded and 60 reserve become 10 loaded and 50 reserve.
+	/// Works only when empty and the reserve holds a reload. For example, 0 loaded and 60 reserve
+	/// become 10 loaded and 50 reserve.
 	/// </summary>
 	public void Reload() {
-		if(cocounts < 1)
+		if(cocounts < 1 && totalCounts >= reloadAmount)
 		{
 			GameObject.Find("__SoundsGame").SendMessage ("PlayReloadSound");
 			isFire = false;

@@ -95,6 +95,7 @@ public class DeerMovement : MonoBehaviour
 	{	
 		if(isAlive)
 		{
+			dist = Vector3.Distance(transform.position, agent.destination);
 			// Bullet.run is static, so one shot makes every live rabbit run and draws a new random
 			// speed each frame while it stays true.
 			if(Bullet.run && isRabbit)

@@ -114,6 +114,7 @@ public class WolfMovement : MonoBehaviour {
 	void Update () {
 
 		if(isAlive){
+			dist = Vector3.Distance(transform.position, agent.destination);
 			//Animator have to know about velocity of the wolf
 			if(agent.velocity.magnitude > 0.01f){
 				anim.SetFloat("Speed", agent.velocity.magnitude);
@@ -123,9 +124,8 @@ public class WolfMovement : MonoBehaviour {
 				if(isCondition){
 					isCondition = false;
 				}else{
-					// dist is never assigned here, so it stays 0 and these branches depend only on
-					// isDistCondition. That flag alternates between stopped frames, so the wolf
-					// re-plans on every second one.
+					// dist is the way left to the destination. Within 10 of it, isDistCondition
+					// alternates between stopped frames, so the wolf re-plans on every second one.
 					if(dist < 10 && isDistCondition){
 						if(!D_Path){
 							DeerPath();
@@ -227,18 +227,18 @@ public class WolfMovement : MonoBehaviour {
 		// Wolf keeps following while inside the area
 		}else if(isEnter == 1 && isBeastFollowing && isAlive){
 
-			// Checks that at least one prey reference is set, yet the next line reads all six. An
-			// unset one throws unless an earlier term is true first.
+			// Checks that at least one prey reference is set; an unset or destroyed one counts as
+			// not active.
 			if(Deer != null || Rabbit != null || Beer != null || Stag != null || Boar != null || Pig != null){
-				if(Deer.gameObject.activeInHierarchy || Rabbit.gameObject.activeInHierarchy || Beer.gameObject.activeInHierarchy || Boar.gameObject.activeInHierarchy || Stag.gameObject.activeInHierarchy || Pig.gameObject.activeInHierarchy){
+				if((Deer != null && Deer.gameObject.activeInHierarchy) || (Rabbit != null && Rabbit.gameObject.activeInHierarchy) || (Beer != null && Beer.gameObject.activeInHierarchy) || (Boar != null && Boar.gameObject.activeInHierarchy) || (Stag != null && Stag.gameObject.activeInHierarchy) || (Pig != null && Pig.gameObject.activeInHierarchy)){
 					agent.SetDestination(player.transform.position);
 					agent.speed = Random.Range(3.5f, 5);
 				//Look at the player
 					transform.LookAt(player.transform.position);
 				} else{
-					// dbPathValue can equal target.Length after the *Path calls, so this index
-					// must stay in range.
-					agent.SetDestination(target[dbPathValue].position);
+					// dbPathValue can equal target.Length after the *Path calls, so it wraps to 0
+					// here as the next *Path call would.
+					agent.SetDestination(target[dbPathValue % target.Length].position);
 					agent.speed = 1.2f;
 				}
 			}
@@ -505,9 +505,7 @@ public class WolfMovement : MonoBehaviour {
 	private int RandomDeer(){
 		for(int i = 0; i < DeerArray.Length; i++){
 			if(DeerArray[i] != null){
-				// GetType().ToString() gives the fully qualified name, which is compared with the
-				// bare word Transform.
-				if(DeerArray[i].GetType().ToString() == "Transform" && DeerArray[i].gameObject.activeInHierarchy && Random.Range(0, DeerArray.Length-1) == 1){
+				if(DeerArray[i].GetType().Name == "Transform" && DeerArray[i].gameObject.activeInHierarchy && Random.Range(0, DeerArray.Length-1) == 1){
 					return i;
 				}
 			}
