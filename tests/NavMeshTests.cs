@@ -57,6 +57,9 @@ public class NavMeshTests
         Assert.Equal(3, split.GraphNodeList.Count);
         Assert.Empty(split.GraphEdges);
         Assert.Equal(new[] { 0f, 0f, 2f }, split.GraphNodeList.Select(node => node.WorldPoint.Y).OrderBy(y => y));
+
+        split.RemoveNode(split.GetNode(0));
+        Assert.Equal(split.GraphNodeList.OrderBy(node => node.Id), split.QuadGraphNodes);
     }
 
     [Fact]

@@ -48,12 +48,15 @@ namespace NavMesh.GraphEdges
                 if (_quadGraphNodesNeedUpdate)
                 {
                     _quadGraphNodes.Clear();
-                    // Looks nodes up by key 0 to Count-1, so it relies on the ids being exactly
-                    // that range.
-                    for (int i = 0; i < GraphNodes.Count; i++)
+                    // Looks nodes up by every id given so far, in id order, passing over the ids
+                    // of removed nodes.
+                    for (int i = 0; i <= _nodeIdCounter; i++)
                     {
-                        EdgeGraphNode node = GraphNodes[i];
-                        _quadGraphNodes.Add(node);
+                        EdgeGraphNode node = GetNode(i);
+                        if (node != null)
+                        {
+                            _quadGraphNodes.Add(node);
+                        }
                     }
                 }
 

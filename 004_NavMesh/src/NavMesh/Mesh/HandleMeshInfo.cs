@@ -133,8 +133,7 @@ namespace NavMesh.Mesh
                 return;
             }
             
-            int elongation = SystemInfo.IncludeFloor? 2 : 0; 
-            Walkable = new bool[_initialVertexInfo.PrimitiveCount + elongation]; //a walkable boolean for every triangle
+            Walkable = new bool[_initialVertexInfo.PrimitiveCount]; //a walkable boolean for every triangle, the floor's included
 
             // Threshold is the cosine of the slope angle, e.g. 45 degrees gives about 0.707.
             float walkableSlope = (float) Math.Cos(Mathf.Deg2Rad*_slopeAngle);
