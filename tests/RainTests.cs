@@ -133,6 +133,14 @@ public class RainTests
     }
 
     [Fact]
+    public void WaypointMoveTargetLeadsAnAgentOffThePathToItsFirstWaypoint()
+    {
+        BasicWaypointPathGraph waypoints = new BasicWaypointPathGraph();
+        Route(waypoints, new PathToTarget(waypoints, Nodes(waypoints).Skip(1).ToArray()));
+        Assert.Equal(new Vector3(4, 0, 0), Follow(new ChooseWaypointMoveTarget())[0]);
+    }
+
+    [Fact]
     public void DoNothingStopsTheAgent()
     {
         _agent.Kinematic.Velocity = new Vector3(2, 0, 0);

@@ -33,11 +33,15 @@ namespace RAIN.Primitives
         /// </summary>
         public override ActionResult Start(Agent agent, float deltaTime)
         {
-            // With shortcuts the spatial relation is AHEAD instead of IN_FRONT_OF; it is never
-            // reset to IN_FRONT_OF, so clearing the flag later has no effect on this instance.
+            // With shortcuts the spatial relation is AHEAD instead of IN_FRONT_OF, as the flag
+            // stands at each Start.
             if (allowShortcuts)
             {
                 mySpatialRelation = SteeringPrimitives.SpatialRelation.AHEAD;
+            }
+            else
+            {
+                mySpatialRelation = SteeringPrimitives.SpatialRelation.IN_FRONT_OF;
             }
 
             myPathFollowingProperties = null;

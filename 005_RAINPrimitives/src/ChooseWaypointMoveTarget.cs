@@ -28,8 +28,8 @@ namespace RAIN.Primitives
         public override ActionResult Start(Agent agent, float deltaTime)
         {
             myWaypointPath = actionContext.GetContextItem<PathToTarget>(ContextItems.PATH_TO_TARGET);
-            // Throws if the context graph is not a BasicWaypointPathGraph.
-            myPathGraph = (BasicWaypointPathGraph)actionContext.GetContextItem<PathGraph>(ContextItems.PATHGRAPH);
+            // Null if the context graph is not a BasicWaypointPathGraph.
+            myPathGraph = actionContext.GetContextItem<PathGraph>(ContextItems.PATHGRAPH) as BasicWaypointPathGraph;
             myAtEnd = false;
 
             myCurrentWaypoint = 0;
@@ -38,6 +38,11 @@ namespace RAIN.Primitives
             {
                 myCurrentNodeIndex = myWaypointPath.GetNode(myCurrentWaypoint);
                 actionContext.AddContextItem<PathGraph>(ContextItems.LOCALPATHGRAPH, myPathGraph.GraphForNode(myCurrentNodeIndex));
+
+                // The first waypoint is the move target until the agent reaches its node.
+                Kinematic kinematic = new Kinematic();
+                kinematic.Position = myWaypointPath.GetNodeWorldPosition(myCurrentWaypoint);
+                actionContext.AddContextItem<Kinematic>(ContextItems.MOVE_TARGET, kinematic);
                 return ActionResult.SUCCESS;
             }
 
