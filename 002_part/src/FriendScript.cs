@@ -43,9 +43,9 @@ public class FriendScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns true only when type and counter both match this friend and visible is true. A match
-	/// with visible false destroys this object and returns false, and a mismatch always returns
-	/// false, so a false result alone does not tell destroyed from unrelated.
+	/// Returns true only when type and counter both match this friend: with visible true it is
+	/// shown, with visible false it is destroyed. A mismatch always returns false, so LevelGO's
+	/// return on a true result tells shown (1) from destroyed (0).
 	/// </summary>
 	public bool SceneObjectVisibility(int type, int counter, bool visible)
 	{
@@ -58,7 +58,7 @@ public class FriendScript : MonoBehaviour {
 			// Destroy takes effect at the end of the frame, so the caller keeps running this
 			// frame; Start relies on the 0 from LevelGO to stop before touching the agent.
 			Destroy(gameObject);
-			return false;
+			return true;
 		}
 
 		return false;
@@ -422,7 +422,7 @@ public class FriendScript : MonoBehaviour {
 			}
 			break;
 		// From level 4 on, the visible friends per type grow as the level rises, e.g. types 1 and
-		// 2 show counters 1 to 3 here and 1 to 4 at level 5.
+		// 2 show counters 1 to 3 here, and type 1 shows 1 to 4 at level 5.
 		case 4:
 			if(SceneObjectVisibility(1,1, true))
 			{
