@@ -1,5 +1,5 @@
 // Stand-in for RAIN's core (RAIN.Action): the action base, its results and its context of named
-// items, written from the calls of 005_RAINPrimitives. Not RAIN itself.
+// items, written from the calls of src/RAIN/Primitives. Not RAIN itself.
 using System.Collections.Generic;
 using RAIN.Core;
 

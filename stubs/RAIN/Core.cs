@@ -1,5 +1,5 @@
 // Stand-in for RAIN's core (RAIN.Core): the agent and its kinematic, path graphs, paths and the
-// path-following step, written from the calls of 005_RAINPrimitives. Not RAIN itself: a path is
+// path-following step, written from the calls of src/RAIN/Primitives. Not RAIN itself: a path is
 // given as its sequence of nodes, and no path is searched for.
 using System;
 using System.Collections.Generic;
