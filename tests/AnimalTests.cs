@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Part 003: the animals, the wolves, and the contacts that TriggerDetect forwards to them.
+// The animals, the wolves, and the contacts that TriggerDetect forwards to them.
 public class AnimalTests
 {
     [Theory]

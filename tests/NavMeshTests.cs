@@ -5,7 +5,7 @@ using NavMesh.GraphEdges;
 using NavMesh.MathHelping;
 using Xunit;
 
-// Part 004: the navigation mesh through NavigationMesh.Process, and the glyph table.
+// The navigation mesh through NavigationMesh.Process, and the glyph table.
 public class NavMeshTests
 {
     private readonly List<Vector3f> _vertices = new List<Vector3f>();

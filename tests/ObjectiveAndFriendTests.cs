@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Part 002: level objectives and the friend.
+// Level objectives and the friend.
 public class ObjectiveAndFriendTests
 {
     [Fact]

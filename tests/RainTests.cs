@@ -6,7 +6,7 @@ using RAIN.Primitives;
 using UnityEngine;
 using Xunit;
 
-// Part 005: the RAIN actions and the context's dependency rule.
+// The RAIN actions and the context's dependency rule.
 public class RainTests
 {
     private readonly Agent _agent = new Agent();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Part 001: settings, music and sounds.
+// Settings, music and sounds.
 public class SettingsAndSoundTests
 {
     [Fact]

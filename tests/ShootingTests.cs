@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Part 003: shooting, reloading, the touch buttons, zoom and weapon change.
+// Shooting, reloading, the touch buttons, zoom and weapon change.
 public class ShootingTests
 {
     [Fact]
