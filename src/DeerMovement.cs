@@ -50,7 +50,7 @@ public class DeerMovement : MonoBehaviour
 	public float destroyAfter = 2.0f;
 	public bool isdead;
 	private bool isAlive=true;
-	private Bullet fire;
+	private Bullet bullet;
 	private int currentAnimal;
 	private bool is_dead;
 
@@ -67,7 +67,7 @@ public class DeerMovement : MonoBehaviour
 		currentAnimal=settingsGO.GetSelectedAnimal();
 		agent = GetComponent<NavMeshAgent>();
 		anim = GetComponent<Animator>();				
-		fire = GetComponent<Bullet>();
+		bullet = GetComponent<Bullet>();
 		smallFont = new GUIStyle();
 		LargeFont = new GUIStyle();
 		LargeFont.fontSize = 42;
@@ -143,12 +143,12 @@ public class DeerMovement : MonoBehaviour
 		}
 	}
 	
-	IEnumerator MyMethod()
+	IEnumerator LoadGameOverAfterDelay()
 	{
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel("GameOver");
 	}
-	IEnumerator MyMethod2()
+	IEnumerator ClearCollideAfterDelay()
 	{
 		yield return new WaitForSeconds(1);
 		isCollide = false;
@@ -284,12 +284,12 @@ public class DeerMovement : MonoBehaviour
 	
 	void DelayTrigerStay()
 	{
-		StartCoroutine(MyMethod());
+		StartCoroutine(LoadGameOverAfterDelay());
 	}
 	
 	void DelayTrigerStay2()
 	{
-		StartCoroutine(MyMethod2());
+		StartCoroutine(ClearCollideAfterDelay());
 	}
 	
 	void calling_GameOver()

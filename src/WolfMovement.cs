@@ -63,7 +63,7 @@ public class WolfMovement : MonoBehaviour {
 	private int killWolf;
 	private bool isCondition = true;
 
-	private Bullet bulet;
+	private Bullet bullet;
 
 	private SettingsGame settingsGO;
 	private int levelNum;
@@ -143,7 +143,7 @@ public class WolfMovement : MonoBehaviour {
 				}
 			}
 		}
-		bulet = GetComponent<Bullet>();
+		bullet = GetComponent<Bullet>();
 	
 	}
 	

@@ -129,9 +129,9 @@ namespace RAIN.Primitives
             myPathFollowingProperties.moveTargetMaxDistance = maxVelocity * 1.1f;
         }
 
-        private Kinematic CalculateTargetKinematic(Agent agent, Vector3 targetPosition, PathToTarget path, float sphereRadius, out bool arrivedOrClose)
+        private Kinematic CalculateTargetKinematic(Agent agent, Vector3 targetPosition, PathToTarget path, float sphereRadius, out bool found)
         {
-            arrivedOrClose = false;
+            found = false;
 
             RaycastHit rch;
 
@@ -149,7 +149,7 @@ namespace RAIN.Primitives
             // float rounding.
             if(closeEnoughTest < closeEnoughDistance || Mathf.Approximately(closeEnoughTest, closeEnoughDistance))
             {
-                arrivedOrClose = false;
+                found = false;
                 return null;
             }
 
@@ -159,11 +159,11 @@ namespace RAIN.Primitives
             if (myPathGraph.FindNearestNodeWithinHeight(pos, pos.y - agent.Kinematic.PathNodeTolerance, pos.y + agent.Kinematic.PathNodeTolerance, true, out distanceFromNodeToTarget) ==
                 myPathGraph.FindNearestNode(targetPosition, out checkDistance))
             {
-                arrivedOrClose = true;
+                found = true;
             }
             else if (allowRaycast && sphereRadius > 0 && !Physics.SphereCast(pos, sphereRadius, direction, out rch, direction.magnitude))
             {
-                arrivedOrClose = true;
+                found = true;
             }
             else
             {
@@ -174,7 +174,7 @@ namespace RAIN.Primitives
                 Vector3 calcTarget = SteeringPrimitives.CalculatePositionOnPath(dummy, path, myPathFollowingProperties, Time.deltaTime);
                 pos2D = calcTarget;
                 pos2D.y = pos.y;
-                arrivedOrClose = true;
+                found = true;
             }
 
             // The returned point is flattened to the agent's height in every branch.

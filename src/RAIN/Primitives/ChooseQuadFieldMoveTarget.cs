@@ -79,11 +79,11 @@ namespace RAIN.Primitives
                 float nodeMinHeight = agent.Kinematic.Position.y - agent.Kinematic.PathNodeTolerance;
                 float nodeMaxHeight = agent.Kinematic.Position.y + agent.Kinematic.PathNodeTolerance;
                 float ignore;
-                int agentHeight = myPathGraph.FindNearestNodeWithinHeight(agent.Kinematic.Position, nodeMinHeight, nodeMaxHeight, out ignore);
+                int agentNode = myPathGraph.FindNearestNodeWithinHeight(agent.Kinematic.Position, nodeMinHeight, nodeMaxHeight, out ignore);
 
                 // Keeps advancing while the agent already stands on, or is close to, the current
                 // node, so the published target is always one the agent has not yet reached.
-                while (IsCloseToTarget(agent, outTargetPosition) || agentHeight == myStartNode)
+                while (IsCloseToTarget(agent, outTargetPosition) || agentNode == myStartNode)
                 {
                     previousNode = myStartNode;
 
