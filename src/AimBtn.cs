@@ -26,7 +26,7 @@ public class AimBtn : MonoBehaviour
 					touchCount++;
 					
 					 // Each new touch on the button flips the zoom state.
-					 ZoomIn = (ZoomIn ? false : true);
+					 ZoomIn = !ZoomIn;
 					 
 					 IsTouch = true;
 			    }
@@ -38,7 +38,7 @@ public class AimBtn : MonoBehaviour
 			{
 				IsTouch = false;
 				
-				if((ZoomIn == true))
+				if(ZoomIn)
 				{
 					// The main camera needs handlers named ZoomIn and ZoomOut.
 					Camera.main.gameObject.SendMessage("ZoomIn");

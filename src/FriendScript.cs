@@ -49,11 +49,11 @@ public class FriendScript : MonoBehaviour {
 	/// </summary>
 	public bool SceneObjectVisibility(int type, int counter, bool visible)
 	{
-		if(type == friendNumber && counter == friendCounter && visible != false )
+		if(type == friendNumber && counter == friendCounter && visible)
 		{
 			return true;
 		}
-		if(type == friendNumber && counter == friendCounter && visible == false)
+		if(type == friendNumber && counter == friendCounter && !visible)
 		{
 			// Destroy takes effect at the end of the frame, so the caller keeps running this
 			// frame; Start relies on the 0 from LevelGO to stop before touching the agent.
@@ -69,13 +69,10 @@ public class FriendScript : MonoBehaviour {
 	/// hidden friend from reading the waypoint array.
 	/// </summary>
 	public void Update () {
-		bool result = true;
-
 		if (agent.enabled)
 		{
 			bool attackRange = InAttackRange();
-			float distance = 0;
-			distance = Vector3.Distance(destinations[i].transform.position, transform.position);
+			float distance = Vector3.Distance(destinations[i].transform.position, transform.position);
 			// A waypoint counts as reached within 5 units, not on exact arrival, because the agent
 			// may stop short of the point; lowering this can leave the friend stuck at one
 			// waypoint.
@@ -99,7 +96,7 @@ public class FriendScript : MonoBehaviour {
 
 			// Fleeing takes priority over walking and idling; the three Animator bools are always
 			// set together so exactly one of Walk, Stop and RunAway is true.
-			if(attackRange == result)
+			if(attackRange)
 			{
 				anim.SetBool ("Walk", false);
 				anim.SetBool ("Stop", false);
@@ -133,7 +130,7 @@ public class FriendScript : MonoBehaviour {
 	/// </summary>
 	public bool InAttackRange()
 	{
-		return (Vector3.Distance (target.position, transform.position) < 15 ? 1 : 0) == 1;
+		return Vector3.Distance (target.position, transform.position) < 15;
 	}
 
 	/// <summary>

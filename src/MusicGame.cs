@@ -65,11 +65,10 @@ public class MusicGame : MonoBehaviour
 		}
 	}
 	
-	public virtual void PlayMusic(int num)
+	public virtual void PlayMusic(int track)
 	{
 		if (settingsGO.GetMusicOn() != 0)
 		{
-			int track = num;
 			if (track == 0)
 			{
 				musicAS.Pause();

@@ -47,18 +47,16 @@ public class SettingsGame : MonoBehaviour
 	
 	public virtual void SetGameLevel(int level)
 	{
-		int AnimalInUse;
 		// Level and unlock keys are per character: with SelectedAnimal 3 this reads and writes
 		// "GameLevel3". These methods default the selection to 1, while GetSelectedAnimal defaults
 		// to 0.
-		AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
+		int AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
 		PlayerPrefs.SetInt("GameLevel" + AnimalInUse, level);
 	}
 	
 	public virtual int GetGameLevel()
 	{
-		int AnimalInUse;
-		AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
+		int AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
 		return PlayerPrefs.GetInt("GameLevel" + AnimalInUse, 0);
 	}
 	
@@ -85,15 +83,13 @@ public class SettingsGame : MonoBehaviour
 	
 	public virtual void SetGameLevelUnlocked(int level)
 	{
-		int AnimalInUse;
-		AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
+		int AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
 		PlayerPrefs.SetInt("GameLevelUnlocked" + AnimalInUse, level);
 	}
 	
 	public virtual int GetGameLevelUnlocked()
 	{
-		int AnimalInUse;
-		AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
+		int AnimalInUse = PlayerPrefs.GetInt("SelectedAnimal", 1);
 		// A character with no saved progress has level 1 unlocked.
 		return PlayerPrefs.GetInt("GameLevelUnlocked" + AnimalInUse, 1);
 	}

@@ -90,11 +90,10 @@ public class SoundsGame : MonoBehaviour
 		}
 	}
 	
-	public virtual void ResultSound(int num)
+	public virtual void ResultSound(int result)
 	{
 		if (settingsGO.GetSoundOn() != 0 && !soundAS.isPlaying)
 		{
-			int result = num;
 			if (result == 0)
 			{
 				soundAS.PlayOneShot(lost);
@@ -132,11 +131,10 @@ public class SoundsGame : MonoBehaviour
 		}
 	}
 	
-	public virtual void VoiceMsg(int num)
+	public virtual void VoiceMsg(int voice)
 	{
 		if (settingsGO.GetSoundOn() != 0 && !soundAS.isPlaying)
 		{
-			int voice = num;
 			// Only 1 and 2 are handled; any other number plays nothing.
 			if (voice == 1)
 			{
