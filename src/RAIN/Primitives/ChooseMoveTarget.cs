@@ -81,9 +81,9 @@ namespace RAIN.Primitives
             }
 
             float moveSphereRadius = -1;
-            if (actionContext.ContextItemExists("movesphereradius"))
+            if (actionContext.ContextItemExists(ContextItems.MOVEMENT_SPHERERADIUS))
             {
-                moveSphereRadius = actionContext.GetContextItem<float>("movesphereradius");
+                moveSphereRadius = actionContext.GetContextItem<float>(ContextItems.MOVEMENT_SPHERERADIUS);
             }
 
             bool found;
@@ -187,7 +187,7 @@ namespace RAIN.Primitives
         protected Kinematic GetTargetKinematic()
         {
             Kinematic targetKinematic = null;
-            GameObject targetObject = actionContext.GetContextItem<GameObject>("target");
+            GameObject targetObject = actionContext.GetContextItem<GameObject>(ContextItems.TARGET);
             if (targetObject != null)
             {
                 targetKinematic = new Kinematic();
@@ -195,7 +195,7 @@ namespace RAIN.Primitives
             }
             else
             {
-                targetKinematic = actionContext.GetContextItem<Kinematic>("target");
+                targetKinematic = actionContext.GetContextItem<Kinematic>(ContextItems.TARGET);
             }
 
             return targetKinematic;

@@ -175,7 +175,7 @@ namespace RAIN.Primitives
         protected Kinematic GetTargetKinematic()
         {
             Kinematic targetKinematic = null;
-            GameObject targetObject = actionContext.GetContextItem<GameObject>("target");
+            GameObject targetObject = actionContext.GetContextItem<GameObject>(ContextItems.TARGET);
             if (targetObject != null)
             {
                 targetKinematic = new Kinematic();
@@ -183,7 +183,7 @@ namespace RAIN.Primitives
             }
             else
             {
-                targetKinematic = actionContext.GetContextItem<Kinematic>("target");
+                targetKinematic = actionContext.GetContextItem<Kinematic>(ContextItems.TARGET);
             }
 
             return targetKinematic;

@@ -118,7 +118,7 @@ namespace RAIN.Primitives
         private Kinematic GetTargetKinematic()
         {
             Kinematic targetKinematic = null;
-            GameObject targetObject = actionContext.GetContextItem<GameObject>("target");
+            GameObject targetObject = actionContext.GetContextItem<GameObject>(ContextItems.TARGET);
             if (targetObject != null)
             {
                 targetKinematic = new Kinematic();
@@ -126,7 +126,7 @@ namespace RAIN.Primitives
             }
             else
             {
-                targetKinematic = actionContext.GetContextItem<Kinematic>("target");
+                targetKinematic = actionContext.GetContextItem<Kinematic>(ContextItems.TARGET);
             }
 
             return targetKinematic;
