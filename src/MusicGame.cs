@@ -36,10 +36,10 @@ public class MusicGame : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		musicAS = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
+		musicAS = gameObject.GetComponent<AudioSource>();
 		// Requires an object named "__SettingsGame" with a SettingsGame component to exist when
 		// Start runs; otherwise this line throws.
-		settingsGO = (SettingsGame) GameObject.Find("__SettingsGame").GetComponent(typeof(SettingsGame));
+		settingsGO = GameObject.Find("__SettingsGame").GetComponent<SettingsGame>();
 		if (settingsGO.GetMusicOn() != 0)
 		{
 			musicAS.volume = 0.8f;

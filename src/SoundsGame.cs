@@ -50,8 +50,8 @@ public class SoundsGame : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		soundAS = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
-		settingsGO = (SettingsGame) GameObject.Find("__SettingsGame").GetComponent(typeof(SettingsGame));
+		soundAS = gameObject.GetComponent<AudioSource>();
+		settingsGO = GameObject.Find("__SettingsGame").GetComponent<SettingsGame>();
 		soundAS.volume = 1f;
 	}
 	

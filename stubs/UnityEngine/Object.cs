@@ -1,6 +1,5 @@
 // Stand-in for the game engine (UnityEngine): objects, components and scripts as the project's
 // files use them. It is not the engine; Engine.Step plays one frame of them.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -125,11 +124,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.Find(c => type.IsInstanceOfType(c) && c.Alive);
         }
 
         public Component GetComponent(string type)
