@@ -25,8 +25,8 @@ namespace RAIN.Primitives
 
         public override ActionResult Execute(Agent agent, float deltaTime)
         {
-            SB_StopMoving moveMent = new SB_StopMoving();
-            Steering newSteering = moveMent.Steer(agent.Kinematic);
+            SB_StopMoving stopMoving = new SB_StopMoving();
+            Steering newSteering = stopMoving.Steer(agent.Kinematic);
             ApplyKinematicSteering(agent, newSteering);
             return ActionResult.RUNNING;
         }
